@@ -328,11 +328,11 @@ namespace LogoSelect
         {
             // Get "CustomerLogo.jpeg" pathname
             string path = Assembly.GetExecutingAssembly().Location;
-            // The JPEG goes next to the executing assembly, so that folder must be writable. A
-            // backslash is taken as the path separator.
-            int i = path.LastIndexOf('\\');
+            // The JPEG goes next to the executing assembly, so that folder must be writable. The
+            // platform's directory separator is taken as the path separator.
+            int i = path.LastIndexOf(Path.DirectorySeparatorChar);
    
-            path = path.Substring(0, i) + "\\CustomerLogo.jpeg";
+            path = path.Substring(0, i) + Path.DirectorySeparatorChar + "CustomerLogo.jpeg";
 
             // Skip if Logo file has not been selected
             if (strSrcFileName == null || strSrcFileName == "")
@@ -342,8 +342,7 @@ namespace LogoSelect
             
             // Image file name must be different from logo jpeg file name
             strSrcFileName = strSrcFileName.ToLower();
-            path = path.ToLower();
-            if (strSrcFileName == path)
+            if (strSrcFileName == path.ToLower())
             {
                 lblConfirmation.BackColor = Color.Yellow;
                 lblConfirmation.Text = "Change source file name first!";

@@ -2,6 +2,8 @@
 
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using LogoSelect;
 using Xunit;
@@ -92,6 +94,40 @@ public class LogoSelTests
         Assert.Equal(recPic, Pic(frmLogo));
         Assert.Equal(colorMid, Shot(frmLogo).GetPixel(recPic.X + recPic.Width / 2, recPic.Y + 1));
         Assert.True(Find<Button>(frmLogo, "bttnConfirm").Enabled);
+        frmLogo.Close();
+    }
+
+    //
+    // Confirm
+    //
+    [Fact]
+    public void ConfirmSavesTheBoxBesideTheExecutableButNotOverItsSource()
+    {
+        LogoSel frmLogo = Open();
+        Size sizeBox = Find<PictureBox>(frmLogo, "picboxLogo").ClientSize;
+        string strSaved = Path.Combine(Path.GetDirectoryName(typeof(LogoSel).Assembly.Location), "CustomerLogo.jpeg");
+        File.Delete(strSaved);
+        Label lblConfirmation = Find<Label>(frmLogo, "lblConfirmation");
+        Button bttnConfirm = Find<Button>(frmLogo, "bttnConfirm");
+
+        Load(frmLogo, Image(400, 200));
+        bttnConfirm.PerformClick();
+        Assert.Equal("The image is saved as Logo", lblConfirmation.Text);
+        Rectangle recPic = Pic(frmLogo);
+        using (Bitmap bmpSaved = new Bitmap(strSaved))
+        {
+            Assert.Equal(ImageFormat.Jpeg.Guid, bmpSaved.RawFormat.Guid);
+            Assert.Equal(sizeBox, bmpSaved.Size);
+            Assert.True(IsRed(bmpSaved.GetPixel(recPic.X + 5, sizeBox.Height / 2)));
+            Assert.False(IsRed(bmpSaved.GetPixel(recPic.X - 5, sizeBox.Height / 2)));
+        }
+
+        byte[] byteSaved = File.ReadAllBytes(strSaved);
+        Load(frmLogo, strSaved);
+        bttnConfirm.PerformClick();
+        Assert.Equal("Change source file name first!", lblConfirmation.Text);
+        Assert.Equal(Color.Yellow, lblConfirmation.BackColor);
+        Assert.Equal(byteSaved, File.ReadAllBytes(strSaved));
         frmLogo.Close();
     }
 
