@@ -515,7 +515,7 @@ namespace LogoSelect
             // Integer tests against the triangle's two slanted edges and its vertical span, and
             // the other arrows' MouseMove handlers do the same. The result only sets the highlight
             // colour, so a click anywhere in the panel still moves the image.
-            if (e.X >= pntUp[0].X + (pntUp[1].X - pntUp[0].X) * (e.Y - pntUp[1].Y) / (pntUp[0].Y - pntUp[1].Y) &&
+            if (e.X >= pntUp[0].X + (pntUp[1].X - pntUp[0].X) * (pntUp[0].Y - e.Y) / (pntUp[0].Y - pntUp[1].Y) &&
                 e.X <= pntUp[1].X + (pntUp[2].X - pntUp[1].X) * (e.Y - pntUp[1].Y) / (pntUp[2].Y - pntUp[1].Y) &&
                 e.Y >= pntUp[1].Y && e.Y <= pntUp[0].Y)
             {
@@ -537,7 +537,7 @@ namespace LogoSelect
         private void pnlDown_MouseMove(object sender, MouseEventArgs e)
         {
             if (e.X >= pntDown[0].X + (pntDown[2].X - pntDown[0].X) * (e.Y - pntDown[0].Y) / (pntDown[2].Y - pntDown[0].Y) &&
-                e.X <= pntDown[2].X + (pntDown[1].X - pntDown[2].X) * (e.Y - pntDown[0].Y) / (pntDown[2].Y - pntDown[0].Y) &&
+                e.X <= pntDown[2].X + (pntDown[1].X - pntDown[2].X) * (pntDown[2].Y - e.Y) / (pntDown[2].Y - pntDown[0].Y) &&
                 e.Y >= pntDown[0].Y && e.Y <= pntDown[2].Y)
             {
                 bDown = true;

@@ -233,4 +233,25 @@ public class LogoSelTests
         }
         frmLogo.Close();
     }
+
+    [Fact]
+    public void ArrowsLightOnlyInsideTheirTriangles()
+    {
+        LogoSel frmLogo = Open();
+        // Panel, the flag its Paint handler reads, then a point inside its triangle and one outside,
+        // in tenths of the panel
+        foreach (var arrow in new[] { ("pnlUp", "bUp", 2, 9, 3, 6), ("pnlDown", "bDown", 8, 1, 7, 4),
+                                      ("pnlLeft", "bLeft", 9, 5, 6, 1), ("pnlRight", "bRight", 1, 5, 4, 1) })
+        {
+            Panel pnl = Find<Panel>(frmLogo, arrow.Item1);
+            int nW = pnl.ClientSize.Width, nH = pnl.ClientSize.Height;
+            Raise(pnl, "OnMouseMove", Mouse(nW * arrow.Item5 / 10, nH * arrow.Item6 / 10));
+            Assert.False(Field<bool>(frmLogo, arrow.Item2), arrow.Item1 + " outside");
+            Raise(pnl, "OnMouseMove", Mouse(nW * arrow.Item3 / 10, nH * arrow.Item4 / 10));
+            Assert.True(Field<bool>(frmLogo, arrow.Item2), arrow.Item1 + " inside");
+            Raise(pnl, "OnMouseLeave", EventArgs.Empty);
+            Assert.False(Field<bool>(frmLogo, arrow.Item2), arrow.Item1 + " left");
+        }
+        frmLogo.Close();
+    }
 }
