@@ -44,6 +44,14 @@ static class Dialog
         typ.GetMethod(strMethod, Hidden, null, new[] { e.GetType() }, null).Invoke(obj, new object[] { e });
     }
 
+    // Presses and releases one arrow panel, a single 2-pixel step
+    public static void Nudge(LogoSel frmLogo, string strPanel)
+    {
+        Panel pnl = Find<Panel>(frmLogo, strPanel);
+        Raise(pnl, "OnMouseDown", Mouse(1, 1));
+        Raise(pnl, "OnMouseUp", Mouse(1, 1));
+    }
+
     public static MouseEventArgs Mouse(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
 
     // Runs act on the first shown form that pick accepts, from a timer inside the running message loop
@@ -98,13 +106,13 @@ static class Dialog
     }
 
     // A one-colour image made at run time in the temp folder
-    public static string Image(int nWidth, int nHeight, string strExt = ".jpg")
+    public static string Image(int nWidth, int nHeight)
     {
-        string strFile = Path.Combine(Path.GetTempPath(), "logosel-" + nWidth + "x" + nHeight + strExt);
+        string strFile = Path.Combine(Path.GetTempPath(), "logosel-" + nWidth + "x" + nHeight + ".jpg");
         using (Bitmap bmp = new Bitmap(nWidth, nHeight))
         {
             using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
-            bmp.Save(strFile, strExt == ".bmp" ? ImageFormat.Bmp : ImageFormat.Jpeg);
+            bmp.Save(strFile, ImageFormat.Jpeg);
         }
         return strFile;
     }

@@ -85,8 +85,7 @@ public class LogoSelTests
         Assert.False(Find<Button>(frmLogo, "bttnConfirm").Enabled);
 
         Load(frmLogo, Image(400, 200));
-        Raise(Find<Panel>(frmLogo, "pnlLeft"), "OnMouseDown", Mouse(1, 1));
-        Raise(Find<Panel>(frmLogo, "pnlLeft"), "OnMouseUp", Mouse(1, 1));
+        Nudge(frmLogo, "pnlLeft");
         Rectangle recPic = Pic(frmLogo);
         Color colorMid = Shot(frmLogo).GetPixel(recPic.X + recPic.Width / 2, recPic.Y + 1);
 
@@ -169,8 +168,7 @@ public class LogoSelTests
         Assert.Equal(recBox, Pic(frmLogo));
 
         Load(frmLogo, Image(400, 200));
-        Raise(Find<Panel>(frmLogo, "pnlUp"), "OnMouseDown", Mouse(1, 1));
-        Raise(Find<Panel>(frmLogo, "pnlUp"), "OnMouseUp", Mouse(1, 1));
+        Nudge(frmLogo, "pnlUp");
         Assert.Equal(2, Pic(frmLogo).Y);
         radioStretch.PerformClick();
         Assert.Equal(recBox, Pic(frmLogo));
@@ -199,8 +197,7 @@ public class LogoSelTests
         Assert.False(IsRed(bmpBox.GetPixel(502, 60)));
 
         // A % change keeps the arrow offset, choosing the mode resets it
-        Raise(Find<Panel>(frmLogo, "pnlLeft"), "OnMouseDown", Mouse(1, 1));
-        Raise(Find<Panel>(frmLogo, "pnlLeft"), "OnMouseUp", Mouse(1, 1));
+        Nudge(frmLogo, "pnlLeft");
         nmric.Value = 100;
         Assert.Equal(new Rectangle(2, 0, 333, 120), Pic(frmLogo));
         radioScale.PerformClick();
