@@ -159,12 +159,25 @@ namespace LogoSelect
             {
                 string strFileName;
                 strFileName = dlgFindLogo.FileName;
+
+                // A file that GDI+ cannot read as an image keeps the current logo
+                Bitmap bmpNew;
+                try
+                {
+                    bmpNew = new Bitmap(strFileName);
+                }
+                catch (Exception exc) when (exc is ArgumentException || exc is OutOfMemoryException)
+                {
+                    lblConfirmation.BackColor = Color.Yellow;
+                    lblConfirmation.Text = "Not an image file!";
+                    return;
+                }
                 strSrcFileName = strFileName;
                 
                 // GDI+ keeps the source file of a file-backed Bitmap locked while the object
                 // lives, so disposing the old one releases its file.
                 if (bmpLogo != null) bmpLogo.Dispose();
-                bmpLogo = new Bitmap(strFileName);
+                bmpLogo = bmpNew;
                 imgLogo = bmpLogo;
 
                 // Recalculate drawing area if the logo scaling option is selected 
@@ -363,6 +376,7 @@ namespace LogoSelect
             // and offsets, and uncovered parts keep the box background.
             picboxLogo.DrawToBitmap(bmpToSave, rectToSave);            
             bmpToSave.Save(path, ImageFormat.Jpeg);
+            bmpToSave.Dispose();
 
             // Restores the colour captured at startup after a yellow warning.
             lblConfirmation.BackColor = colorSysBack;
@@ -596,6 +610,13 @@ namespace LogoSelect
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The loaded logo holds its source file until it is disposed
+            if (disposing)
+            {
+                if (bmpLogo != null) bmpLogo.Dispose();
+                brshTri.Dispose(); brshOn.Dispose();
+                penTri.Dispose(); penOn.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -74,6 +74,14 @@ public class LogoSelTests
         Assert.Equal("", Find<Label>(frmLogo, "lblConfirmation").Text);
         Rectangle recPic = Pic(frmLogo);
         Assert.True(IsRed(Shot(frmLogo).GetPixel(recPic.X + recPic.Width / 2, recPic.Y + recPic.Height / 2)));
+
+        // A file that is not an image keeps the logo that is shown
+        string strText = Path.Combine(Path.GetTempPath(), "logosel-text.txt");
+        File.WriteAllText(strText, "not an image");
+        Load(frmLogo, strText);
+        Assert.Equal(recPic, Pic(frmLogo));
+        Assert.True(IsRed(Shot(frmLogo).GetPixel(recPic.X + recPic.Width / 2, recPic.Y + recPic.Height / 2)));
+        Assert.Equal(Color.Yellow, Find<Label>(frmLogo, "lblConfirmation").BackColor);
         frmLogo.Close();
     }
 
