@@ -366,9 +366,8 @@ namespace LogoSelect
             // Save drawn image as Logo file
             Bitmap bmpToSave;
             Rectangle rectToSave;
-            Rectangle rect = picboxLogo.ClientRectangle;
             
-            bmpToSave = new Bitmap(rect.Width, picboxLogo.ClientRectangle.Height);
+            bmpToSave = new Bitmap(picboxLogo.ClientRectangle.Width, picboxLogo.ClientRectangle.Height);
             rectToSave = new Rectangle(0, 0, picboxLogo.ClientRectangle.Size.Width, picboxLogo.ClientRectangle.Size.Height);
 
             // DrawToBitmap runs the PictureBox's own painting, including picboxLogo_Paint. The
